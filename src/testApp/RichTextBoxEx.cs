@@ -224,9 +224,10 @@ namespace testApp
                     Lines = TextAera.Lines.Length;
                 try
                 {
-                    // The bound is inclusive, so one label more than the counted lines is placed.
-                    // Labels are reused by their index from the top of the visible area.
-                    for (int i = 0; i <= Lines; i++)//画出行号
+                    // Lines is a count, so a partly visible last line is numbered too, and no
+                    // line past the text's end. Labels are reused by their index from the top of
+                    // the visible area.
+                    for (int i = 0; i < Lines; i++)//画出行号
                     {
                         CurLabel = CreateLineNum(i, FirstLine + i + 1);
                         // A failed creation has already shown a message, so the refresh stops
@@ -313,9 +314,9 @@ namespace testApp
                 {
                     ScrollLock = true;            //锁定自身
                     int ScrollPos = GetScrollPos(RTB.Handle, SB_VERT);
-                    // The low word carries SB_THUMBPOSITION and the high word the position plus
-                    // one: ScrollPos 10 gives 4 + 0x10000 * 11 = 0x000B0004.
-                    IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * (ScrollPos + 1));
+                    // The low word carries SB_THUMBPOSITION and the high word the position to
+                    // go to: ScrollPos 10 gives 4 + 0x10000 * 10 = 0x000A0004.
+                    IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * ScrollPos);
                     SendMessage(Child.TextAera.Handle, WM_VSCROLL, wParam, (IntPtr)(0));
                 }                           //发送同步消息
                 else
@@ -339,8 +340,8 @@ namespace testApp
                     ScrollLock = true;            //锁定自身
                     int ScrollPos = GetScrollPos(RTB.Handle, SB_HORZ);
                     // Packed the same way as the vertical message: ScrollPos 3 gives 4 + 0x10000 *
-                    // 4 = 0x00040004.
-                    IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * (ScrollPos + 1));
+                    // 3 = 0x00030004.
+                    IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * ScrollPos);
                     SendMessage(Child.TextAera.Handle, WM_HSCROLL, wParam, (IntPtr)(0));
                 }                           //发送同步消息
                 else
