@@ -350,8 +350,8 @@ namespace ScriTra
         }
 
         /// <summary>
-        /// Returns how many leading chars of strRaw are punctuation, or its full length when the
-        /// filter is off.
+        /// Returns the index of the first PuncFilter char in strRaw, or its full length when it
+        /// has none or the filter is off.
         /// </summary>
         private int Filter_PuncEnd(String strRaw)
         {
@@ -361,7 +361,7 @@ namespace ScriTra
                 Index = 0;
                 while (Index < strRaw.Length)
                 {
-                    if (PuncFilter.IndexOf(strRaw[Index]) == -1)
+                    if (PuncFilter.IndexOf(strRaw[Index]) != -1)
                         break;
                     Index++;
                 }
