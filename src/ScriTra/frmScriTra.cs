@@ -113,7 +113,7 @@ namespace ScriTra
 			try{
 				//将文件读取进RichTextBox中
 				System.IO.StreamReader reader = new StreamReader(FileName, codepage);
-				RTB.Text = reader.ReadToEnd();
+				RTB.Text = reader.ReadToEnd().Replace("\r\n", "\n");
 				reader.Close();
 			}
 			catch{
@@ -922,6 +922,7 @@ namespace ScriTra
 		{
 			if (OldEnc == NewEnc || this.PresentSrcFile == "")
 			{
+				this.encIn = NewEnc;	//尚未打开文件时只记下编码
 				return;
 			}
 			try{
@@ -951,6 +952,7 @@ namespace ScriTra
 		{
 			if (OldEnc == NewEnc || this.PresentTraFile == "")
 			{
+				this.encOut = NewEnc;
 				return;
 			}
 			try{
