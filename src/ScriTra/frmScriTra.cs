@@ -40,6 +40,11 @@ namespace ScriTra
 		private WordExtracter Src;
 		private WordExtracter Des;
 		private frmFilterSetup frmChild;
+		/// <summary>
+		/// The box the right-click menu was shown over; Mono's ContextMenuStrip.Show leaves
+		/// SourceControl empty.
+		/// </summary>
+		private RichTextBox PopupSource;
 		
 		#region //字符编码
 		/// <summary>
@@ -303,6 +308,7 @@ namespace ScriTra
 				System.IO.StreamReader readerSrc = new StreamReader(fsSrc, encOut);
 				System.IO.StreamReader readerFiltered = new StreamReader(fsFiltered, encOut);
 				System.IO.StreamWriter writerDes = new StreamWriter(fsDes, encOut);
+				writerDes.NewLine = "\r\n";	//与GBSave相同，每行以CRLF结束（Mono默认为LF）
 				int lineNum = 0;
 				// lineNum is raised before use because map entries start at index 1. The loop
 				// stops at whichever of the two files or the map ends first.
@@ -1905,25 +1911,27 @@ namespace ScriTra
 		}
 		void popPunc_Click(object sender, EventArgs e)
 		{
-			// The popup is only shown over RichTextBox controls, so this cast holds for every
-			// place it opens.
-			this.ModifyPunc(((RichTextBox)this.popupMenu.SourceControl).SelectedText);
+			// The popup is only shown over RichTextBox controls, and each place that opens it
+			// sets PopupSource first.
+			this.ModifyPunc(this.PopupSource.SelectedText);
 		}
 		void txtSrcText_MouseClick(object sender, MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right){
+				this.PopupSource = this.txtSrcText;
 				this.popupMenu.Show(this.txtSrcText, e.Location);
 			}
 		}
 		
 		void popName_Click(object sender, EventArgs e)
 		{
-			this.ModifyName(((RichTextBox)this.popupMenu.SourceControl).SelectedText);
+			this.ModifyName(this.PopupSource.SelectedText);
 		}	
 		
 		void txtTraText_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right){
+				this.PopupSource = this.txtTraText;
 				this.popupMenu.Show(this.txtTraText, e.Location);
 			}
 		}
@@ -1970,18 +1978,20 @@ namespace ScriTra
 		void rtbSrcFile_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right){
+				this.PopupSource = this.rtbSrcFile.TextAera;
 				this.popupMenu.Show(this.rtbSrcFile.TextAera, e.Location);
 			}
 		}
 		void rtbDesFile_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right){
+				this.PopupSource = this.rtbDesFile.TextAera;
 				this.popupMenu.Show(this.rtbDesFile.TextAera, e.Location);
 			}
 		}
 		void popLine_Click(object sender, EventArgs e)
 		{
-			this.ModifyLine(((RichTextBox)this.popupMenu.SourceControl).SelectedText);
+			this.ModifyLine(this.PopupSource.SelectedText);
 		}
 		void chkLink_CheckedChanged(object sender, EventArgs e)
 		{
@@ -2000,7 +2010,7 @@ namespace ScriTra
 		}
 		void popComment_Click(object sender, EventArgs e)
 		{
-			this.ModifyComments(((RichTextBox)this.popupMenu.SourceControl).SelectedText);
+			this.ModifyComments(this.PopupSource.SelectedText);
 		}
 	}
 }
