@@ -146,7 +146,7 @@ namespace ScriTra.Tests
             Form.Activate();
             OpenDialogue();
             var hotkey = Message.Create(Form.Handle, 0x0312, (System.IntPtr)253880, System.IntPtr.Zero);
-            Ui.Call(Form, typeof(frmScriTra), "WndProc", hotkey);
+            Ui.Within(20, () => Ui.Call(Form, typeof(frmScriTra), "WndProc", hotkey));
             Assert.Equal("太郎", Unit);
         }
     }

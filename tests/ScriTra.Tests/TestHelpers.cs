@@ -53,18 +53,23 @@ namespace ScriTra.Tests
     }
 
     /// <summary>
-    /// While alive, closes every modal form the code shows: message boxes get the given answers in
-    /// order (Cancel once they run out) and their texts are kept; other dialogs go to OnDialog.
+    /// While alive, and until a newer one is made, closes every modal form the code shows: message
+    /// boxes get the given answers in order (Cancel once they run out) and their texts are kept;
+    /// other dialogs go to OnDialog.
     /// </summary>
     sealed class Boxes : IDisposable
     {
+        static Boxes active;
         public readonly List<string> Texts = new List<string>();
         public Action<Form> OnDialog;
+        readonly Boxes outer;
         readonly Queue<DialogResult> answers;
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 
         public Boxes(params DialogResult[] answers)
         {
+            outer = active;
+            active = this;
             this.answers = new Queue<DialogResult>(answers);
             timer.Interval = 50;
             timer.Tick += Tick;
@@ -73,6 +78,8 @@ namespace ScriTra.Tests
 
         void Tick(object sender, EventArgs e)
         {
+            if (active != this)
+                return;
             var forms = new List<Form>();
             foreach (Form f in Application.OpenForms)
                 forms.Add(f);
@@ -95,12 +102,13 @@ namespace ScriTra.Tests
         public void Dispose()
         {
             timer.Dispose();
+            active = outer;
         }
     }
 
     /// <summary>
     /// A shown main window with a folder of its own as the current directory, where it keeps its
-    /// working files.
+    /// working files. A box that the test doesn't expect is closed and fails the test.
     /// </summary>
     public abstract class WindowTest : IDisposable
     {
@@ -108,6 +116,7 @@ namespace ScriTra.Tests
         protected readonly string Dir;
         protected readonly frmScriTra Form;
         readonly string oldDir;
+        readonly Boxes unexpected = new Boxes();
 
         protected WindowTest()
         {
@@ -126,8 +135,10 @@ namespace ScriTra.Tests
                 using (new Boxes(DialogResult.No))
                     Form.Close();
             Form.Dispose();
+            unexpected.Dispose();
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(Dir, true);
+            Assert.Empty(unexpected.Texts);
         }
 
         protected T Get<T>(string field)
