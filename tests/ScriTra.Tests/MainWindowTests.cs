@@ -18,16 +18,11 @@ namespace ScriTra.Tests
             Assert.True(Get<StatusStrip>("statusFrm").Visible);
             Assert.True(Src.Width > 0 && Des.Width > 0);
 
-            foreach (string name in new[] { "btnSrcOpen", "btnSrcHide", "btnDesLoad", "btnDesSave", "btnDesHide",
-                "btnExtract", "btnPrevious", "btnNextS", "btnInputSend", "btnClearHistory" })
-            {
-                Button button = Get<Button>(name);
-                Assert.NotEqual("", button.Text);
-                Assert.True(button.Width > 0 && button.Height > 0, name);
-                Assert.True(button.Parent.ClientRectangle.Contains(button.Bounds), name + " lies outside its parent");
-            }
-            foreach (ToolStripMenuItem item in Get<MenuStrip>("menuMain").Items)
-                Assert.NotEqual("", item.Text);
+            SplitContainer panes = Get<SplitContainer>("splitBottom");
+            Assert.True(panes.Top >= Get<MenuStrip>("menuMain").Bottom && panes.Bottom <= Get<StatusStrip>("statusFrm").Top);
+            AllSeenAndLabelled(Form.Controls);
+            foreach (ToolStrip strip in new ToolStrip[] { Get<MenuStrip>("menuMain"), Get<StatusStrip>("statusFrm"), Get<ContextMenuStrip>("popupMenu") })
+                AllLabelled(strip.Items);
             Assert.Equal("隐藏脚本", Get<Button>("btnSrcHide").Text);
             Assert.Equal("消去脚本", Get<Button>("btnDesHide").Text);
             Assert.Equal("编辑模式: 逐词替换", Get<ToolStripSplitButton>("sbMode").Text);
@@ -44,6 +39,33 @@ namespace ScriTra.Tests
 
             Form.Close();
             Assert.True(Form.IsDisposed);
+        }
+
+        static void AllSeenAndLabelled(Control.ControlCollection controls)
+        {
+            foreach (Control c in controls)
+            {
+                if (c is ButtonBase || c is Label || c is GroupBox)
+                    Assert.NotEqual("", c.Text);
+                if (!(c.Parent is Form) && !(c is Label && c.Parent is testApp.RichTextBoxEx))
+                {
+                    Assert.True(c.Width > 0 && c.Height > 0, c.Name);
+                    Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), c.Name + " lies outside its parent");
+                }
+                AllSeenAndLabelled(c.Controls);
+            }
+        }
+
+        static void AllLabelled(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                var dropDown = item as ToolStripDropDownItem;
+                if (dropDown == null)
+                    continue;
+                Assert.NotEqual("", item.Text);
+                AllLabelled(dropDown.DropDownItems);
+            }
         }
 
         [Fact]
@@ -143,7 +165,9 @@ namespace ScriTra.Tests
         [Fact]
         public void HotkeysReachTheirHandlersThroughWndProc()
         {
-            Form.Activate();
+            // registered on activation, released on deactivation: here through the user32 stand-in
+            Ui.Call(Form, typeof(Form), "OnActivated", System.EventArgs.Empty);
+            Ui.Call(Form, typeof(Form), "OnDeactivate", System.EventArgs.Empty);
             OpenDialogue();
             var hotkey = Message.Create(Form.Handle, 0x0312, (System.IntPtr)253880, System.IntPtr.Zero);
             Ui.Within(20, () => Ui.Call(Form, typeof(frmScriTra), "WndProc", hotkey));
