@@ -92,9 +92,9 @@ namespace ScriTra
         void frmFilterSetup_VisibleChanged(object sender, EventArgs e)
         {
             // The main window reuses this dialog, so the owner's texts are read on every showing.
-            frmScriTra owner = this.Owner as frmScriTra;
-            if (!this.Visible || owner == null)
+            if (!this.Visible)
                 return;
+            frmScriTra owner = (frmScriTra)this.Owner;
             txtCommentLine.Text = owner.txtmenuCommentLine.Text;
             txtLineFilter.Text = owner.txtmenuLineFilter.Text;
             txtPuncFilter.Text = owner.txtmenuPuncFilter.Text;
