@@ -507,10 +507,13 @@ namespace ScriTra
 
         private bool SplitNewLine(int StartPosition)
         {
+            // Extract starts the history afresh, so no line is stored twice in it.
+            ClearHistory();
             int SerifLine = SerifExtract(FindRealLineOfCharIndex(StartPosition));
             if (SerifLine >= 0)
             {
-                bkIndex = GetFirstBookmarkOfLine(SerifLine);
+                GetBookmarksOfLine(SerifLine);
+                bkIndex = LM_FirstBookMark;
                 return true;
             }
             MessageBox.Show("出错啦！てへ～有可能是过滤条件太多了哦～");

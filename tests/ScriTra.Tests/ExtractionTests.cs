@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,6 +10,14 @@ namespace ScriTra.Tests
         void Extract()
         {
             Ui.Within(20, () => Click("btnExtract"));
+        }
+
+        /// <summary>Clicks the line in both panes, then extracts.</summary>
+        void ExtractAt(int line)
+        {
+            Src.SelectionStart = Src.GetFirstCharIndexFromLine(line);
+            Des.SelectionStart = Des.GetFirstCharIndexFromLine(line);
+            Extract();
         }
 
         [Fact]
@@ -24,6 +33,40 @@ namespace ScriTra.Tests
                 Ui.Within(20, () => Click("btnNextS"));
                 Assert.Equal(unit, Unit);
             }
+        }
+
+        [Fact]
+        public void ExtractAgainOnALineInTheHistoryStartsThereOnce()
+        {
+            OpenDialogue();
+            ExtractAt(1);
+            Click("btnNextS");
+            ExtractAt(1);
+            Assert.Equal("太郎", Unit);
+            Click("btnNextS");
+            Assert.Equal("こんにちは", Unit);
+            Click("btnNextS");
+            Assert.Equal("世界", Unit);
+        }
+
+        [Fact]
+        public void LineModeSendFillsTheExtractedLineOnly()
+        {
+            Get<ToolStripMenuItem>("extractLine").PerformClick();
+            OpenDialogue();
+            // a piece past the line's units is dropped
+            ExtractAt(2);
+            Get<RichTextBox>("txtTraText").Text = "A B";
+            Click("btnInputSend");
+            Assert.Equal(new[] { "; comment", "msg \"太郎「こんにちは、世界。」\"", "msg \"A。\"" }, Des.Lines.Take(3));
+
+            // extracted again after the history walked on
+            ExtractAt(1);
+            Click("btnNextS");
+            ExtractAt(1);
+            Get<RichTextBox>("txtTraText").Text = "X Y Z";
+            Click("btnInputSend");
+            Assert.Equal(new[] { "msg \"X「Y、Z。」\"", "msg \"A。\"" }, Des.Lines.Skip(1).Take(2));
         }
 
         [Fact]
