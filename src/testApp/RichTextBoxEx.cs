@@ -227,7 +227,8 @@ namespace testApp
                     // Lines is a count, so a partly visible last line is numbered too, and no
                     // line past the text's end. Labels are reused by their index from the top of
                     // the visible area.
-                    for (int i = 0; i < Lines; i++)//画出行号
+                    int i = 0;
+                    for (; i < Lines; i++)//画出行号
                     {
                         CurLabel = CreateLineNum(i, FirstLine + i + 1);
                         // A failed creation has already shown a message, so the refresh stops
@@ -253,8 +254,12 @@ namespace testApp
                             CurLabel.ForeColor = ForeColorOfLineNumber;
                             CurLabel.BackColor = BackColorOfLineNumber;
                         }
+                        CurLabel.Visible = true;
                         Controls.Add(CurLabel);
                     }
+                    // Labels left over from a longer text are hidden.
+                    for (; i < LineNumbers.Length && LineNumbers[i] != null; i++)
+                        LineNumbers[i].Visible = false;
                 }
                 catch
                 {

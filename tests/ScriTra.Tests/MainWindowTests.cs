@@ -126,7 +126,9 @@ namespace ScriTra.Tests
         {
             using (var boxes = new Boxes())
             {
-                Open(Script("short.txt", "msg \"一\"", "msg \"二\"", "msg \"三\""));
+                // a longer text, then a shorter one in the same pane
+                Open(Script("short.txt", "; 注释", "msg \"一\"", "msg \"二\"", "msg \"三\""));
+                Click("btnSrcHide");
                 Src.SelectionStart = Src.GetFirstCharIndexFromLine(1);
                 Ui.KeyUp(Src, Keys.Down);
                 Ui.Pump();
@@ -134,7 +136,7 @@ namespace ScriTra.Tests
             }
             var numbers = new System.Collections.Generic.List<string>();
             foreach (Control c in Get<testApp.RichTextBoxEx>("rtbSrcFile").Controls)
-                if (c is Label)
+                if (c is Label && c.Visible)
                 {
                     numbers.Add(c.Text);
                     Assert.Equal(c.Text == "2", c.BackColor == Color.ForestGreen);
