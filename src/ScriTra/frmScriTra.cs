@@ -272,7 +272,10 @@ namespace ScriTra
 						// filtered file and merged back into the full working copy before being
 						// copied out.
 						GBSave(this.rtbDesFile.TextAera.Text, PresentFilterTraFile, encOut);
-						SaveTmpTraFile(this.PresentSrcFile, this.FilterMapping, this.PresentFilterTraFile, this.PresentTraFile);
+						if (!SaveTmpTraFile(this.PresentSrcFile, this.FilterMapping, this.PresentFilterTraFile, this.PresentTraFile))
+						{
+							return false;
+						}
 					}
 					
 					//拷贝临时文件到指定位置
@@ -720,7 +723,7 @@ namespace ScriTra
 				else if (sv == DialogResult.Yes)
 				{
 					this.btnDes_Click(null,null);					
-					e.Cancel = false;
+					e.Cancel = this.btnDesSave.Enabled;	//未能保存时不退出
 				}
 				else{
 					e.Cancel = false;
@@ -750,8 +753,8 @@ namespace ScriTra
 		#region //加载行过滤后的文本及数组映射数据
 		/// <summary>
 		/// Writes a filtered copy of srcFileName and returns its path. It returns desFileName
-		/// unchanged when nothing was written or an error occurred, and callers treat "" as
-		/// failure. With the flag at -1 it rebuilds FilterMapping from this file; otherwise it
+		/// unchanged when there is nothing to write, and "" when an error occurred; callers treat
+		/// "" as failure. With the flag at -1 it rebuilds FilterMapping from this file; otherwise it
 		/// replays the existing map. The map must therefore be built from the source before the
 		/// translation is filtered.
 		/// </summary>
@@ -917,7 +920,7 @@ namespace ScriTra
 				fsFFile.Close();
 			}
 			catch{
-				return desFileName;
+				return "";
 			}
 			return desFilteredFile;
 		}

@@ -152,12 +152,16 @@ namespace ScriTra.Tests
             string script = Script("a.txt", "msg \"你好\"");
             Open(script);
             Des.Text = "msg \"Hello\"\n";
-            using (var boxes = new Boxes(DialogResult.Cancel, DialogResult.No))
+            using (var boxes = new Boxes(DialogResult.Cancel, DialogResult.Yes, DialogResult.No))
             {
                 Form.Close();
                 Assert.False(Form.IsDisposed);
+                // Yes, then the save dialog cancelled: nothing saved, so the window stays
                 Form.Close();
-                Assert.Equal(2, boxes.Texts.Count);
+                Assert.False(Form.IsDisposed);
+                Assert.Equal(2, Directory.GetFiles(Dir).Length);
+                Form.Close();
+                Assert.Equal(3, boxes.Texts.Count);
                 Assert.StartsWith("文件尚未保存", boxes.Texts[0]);
             }
             Assert.True(Form.IsDisposed);

@@ -61,6 +61,24 @@ namespace ScriTra.Tests
         }
 
         [Fact]
+        public void SaveWhileHiddenStopsWhenTheMergeFails()
+        {
+            string script = OpenScene();
+            Click("btnDesHide");
+            Des.Text = Des.Text.Replace("你好，世界", "Hello, world");
+            File.Delete(script);
+            string output = Path.Combine(Dir, "out.txt");
+            Get<TextBox>("txtDesFile").Text = output;
+            using (var boxes = new Boxes(DialogResult.OK))
+            {
+                Click("btnDesSave");
+                Assert.Equal(new[] { "保存临时文件出错！" }, boxes.Texts);
+            }
+            Assert.False(File.Exists(output));
+            Assert.True(Get<Button>("btnDesSave").Enabled);
+        }
+
+        [Fact]
         public void SavingWhileHiddenMergesTheScriptBackIn()
         {
             OpenScene();
