@@ -298,50 +298,58 @@ namespace ScriTra
 		#region //将行过滤后的译文按映射表写回全文临时文件
 		/// <summary>
 		/// Rebuilds the full translation from the filtered view. Unmapped lines are copied from the
-		/// source as they are. A mapped line becomes the source text up to its offset plus the next
-		/// non-empty filtered line. Example: source `msg "你好"` with offset 5 and filtered line
+		/// source as they are. A mapped line becomes the source text up to its offset plus its own
+		/// filtered line. Example: source `msg "你好"` with offset 5 and filtered line
 		/// `Hello"` gives `msg "Hello"`.
 		/// </summary>
 		private bool SaveTmpTraFile(string srcFile, int[] FilterMap, string FilteredFile, string DesFile)
 		{
 			try{
-				System.IO.FileStream fsSrc = new FileStream(srcFile, FileMode.Open);
-				System.IO.FileStream fsFiltered = new FileStream(FilteredFile, FileMode.Open);
-				System.IO.FileStream fsDes = new FileStream(DesFile, FileMode.Create);
-				System.IO.StreamReader readerSrc = new StreamReader(fsSrc, encOut);
-				System.IO.StreamReader readerFiltered = new StreamReader(fsFiltered, encOut);
-				System.IO.StreamWriter writerDes = new StreamWriter(fsDes, encOut);
-				writerDes.NewLine = "\r\n";	//与GBSave相同，每行以CRLF结束（Mono默认为LF）
-				int lineNum = 0;
-				// lineNum is raised before use because map entries start at index 1. The loop
-				// stops at whichever of the two files or the map ends first.
-				while(!readerSrc.EndOfStream && !readerFiltered.EndOfStream && lineNum < FilterMap.Length)
+				// The streams are closed even when the merge fails, so the files stay free for the
+				// next save or merge.
+				using (System.IO.FileStream fsSrc = new FileStream(srcFile, FileMode.Open))
+				using (System.IO.FileStream fsFiltered = new FileStream(FilteredFile, FileMode.Open))
+				using (System.IO.FileStream fsDes = new FileStream(DesFile, FileMode.Create))
 				{
-					lineNum++;
-					string srcLine = readerSrc.ReadLine().Replace("\n","\r\n");
-					if (FilterMap[lineNum] == -1)
-					{	//未纳入映射表的行原样写回
-						writerDes.WriteLine(srcLine);
-					}
-					else{
-						//保留行首脚本部分，拼接译文
-						string traLine;
-						string headText = srcLine.Substring(0, FilterMap[lineNum]);
-						// Empty filtered lines are the separators and are skipped. A mapped line
-						// emptied in the filtered view therefore takes the following line's text,
-						// and every later line shifts up by one.
-						do{
+					System.IO.StreamReader readerSrc = new StreamReader(fsSrc, encIn);
+					System.IO.StreamReader readerFiltered = new StreamReader(fsFiltered, encOut);
+					System.IO.StreamWriter writerDes = new StreamWriter(fsDes, encOut);
+					writerDes.NewLine = "\r\n";	//与GBSave相同，每行以CRLF结束（Mono默认为LF）
+					int lineNum = 0;
+					bool groupBefore = false;	//之前已有映射行
+					// lineNum is raised before use because map entries start at index 1. The loop
+					// stops at whichever of the two files or the map ends first.
+					while(!readerSrc.EndOfStream && !readerFiltered.EndOfStream && lineNum < FilterMap.Length)
+					{
+						lineNum++;
+						string srcLine = readerSrc.ReadLine().Replace("\n","\r\n");
+						if (FilterMap[lineNum] == -1)
+						{	//未纳入映射表的行原样写回
+							writerDes.WriteLine(srcLine);
+						}
+						else{
+							//保留行首脚本部分，拼接译文
+							string traLine;
+							string headText = srcLine.Substring(0, FilterMap[lineNum]);
+							// Each group of mapped lines after the first follows one empty separator
+							// line, which is skipped. Any other empty line is a mapped line emptied in
+							// the filtered view and stays empty.
+							if (FilterMap[lineNum - 1] == -1 && groupBefore)
+							{
+								readerFiltered.ReadLine();
+							}
 							traLine = readerFiltered.ReadLine().Replace("\n","\r\n");
-						} while(traLine == "" && !readerFiltered.EndOfStream);
-						writerDes.WriteLine(headText + traLine);
+							groupBefore = true;
+							writerDes.WriteLine(headText + traLine);
+						}
 					}
+					readerSrc.Close();
+					readerFiltered.Close();
+					writerDes.Close();
+					fsSrc.Close();
+					fsFiltered.Close();
+					fsDes.Close();
 				}
-				readerSrc.Close();
-				readerFiltered.Close();
-				writerDes.Close();
-				fsSrc.Close();
-				fsFiltered.Close();
-				fsDes.Close();
 			}
 			catch{
 				MessageBox.Show("保存临时文件出错！");
@@ -516,14 +524,12 @@ namespace ScriTra
 							return;
 						}
 					}
-					// The filtered translation is regenerated only when there are unsaved edits or
-					// none exists yet. The full text is saved to the working copy first because
-					// ApplyFilter reads from disk.
-					if (this.btnDesSave.Enabled || this.PresentFilterTraFile == "")
-					{
-						this.GBSave(this.rtbDesFile.TextAera.Text, PresentTraFile, this.encOut);
-						this.PresentFilterTraFile = ApplyFilter(this.PresentTraFile,this.encOut,this.PresentFilterTraFile,this.encOut);
-					}
+					// The filtered translation is regenerated from the full text each time, as
+					// that text may have been edited and saved since the last filtered copy. The
+					// full text is saved to the working copy first because ApplyFilter reads from
+					// disk.
+					this.GBSave(this.rtbDesFile.TextAera.Text, PresentTraFile, this.encOut);
+					this.PresentFilterTraFile = ApplyFilter(this.PresentTraFile,this.encOut,this.PresentFilterTraFile,this.encOut);
 					if (this.PresentFilterTraFile == "")	//行筛选文件生成失败或者丢失
 					{
 						return;

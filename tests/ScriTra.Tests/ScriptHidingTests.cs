@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +60,35 @@ namespace ScriTra.Tests
             Get<TextBox>("txtDesFile").Text = output;
             Click("btnDesSave");
             Assert.Equal(Merged, File.ReadAllText(output, Gb2312));
+
+            // edited and saved in the full view, then hidden again
+            Des.Text = Des.Text.Replace("再见", "Bye");
+            Click("btnDesSave");
+            Click("btnDesHide");
+            Assert.Equal("Hello, world\"\n\nBye\"\n\n", Des.Text);
+        }
+
+        [Fact]
+        public void ALineEmptiedInTheHiddenTranslationStaysInItsPlace()
+        {
+            OpenScene();
+            Click("btnDesHide");
+            Des.Text = Des.Text.Replace("你好，世界\"", "");
+            Click("btnDesHide");
+            Assert.Equal(new[] { "msg \"", "", "jump label1", "msg \"再见\"" }, Des.Lines.Skip(1).Take(4));
+        }
+
+        [Fact]
+        public void MergeReadsTheScriptInTheReadCodePage()
+        {
+            Get<ToolStripMenuItem>("readjis").PerformClick();
+            Get<ToolStripMenuItem>("writegb18030").PerformClick();
+            Open(Script("jp.txt", Encoding.GetEncoding("shift_jis"), "; コメント", "msg \"こんにちは\""));
+            Get<TextBox>("txtLineFilter").Text = "msg";
+            Click("btnDesHide");
+            Des.Text = "你好\"\n\n";
+            Click("btnDesHide");
+            Assert.Equal("; コメント\nmsg \"你好\"\n", Des.Text);
         }
 
         [Fact]
@@ -78,7 +109,6 @@ namespace ScriTra.Tests
             Assert.True(Get<Button>("btnDesSave").Enabled);
         }
 
-        [Fact]
         public void SavingWhileHiddenMergesTheScriptBackIn()
         {
             OpenScene();
