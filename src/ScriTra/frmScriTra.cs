@@ -159,14 +159,16 @@ namespace ScriTra
 				}
 				this.txtDesFile.Text = "";
 				PresentSaveFile = "";
+				System.Text.Encoding encTra = encIn;	//副本由原文拷贝而来
 				//尝试加载默认翻译文件
-				string defTraFile = PresentSrcFile.Substring(0,PresentSrcFile.LastIndexOf(".")) + "_tra.txt";
+				string defTraFile = System.IO.Path.ChangeExtension(PresentSrcFile, null) + "_tra.txt";
 				if (System.IO.File.Exists(defTraFile))
 				{
 					if(MessageBox.Show("发现默认的翻译文件，要加载咩？","ScriTra",MessageBoxButtons.YesNo,MessageBoxIcon.Question)
 				       == DialogResult.Yes)	//打开译文
 					{
 						System.IO.File.Copy(defTraFile, PresentTraFile, true);
+						encTra = encOut;	//译文以输出编码保存
 						this.txtDesFile.Text = defTraFile;
 						PresentSaveFile = defTraFile;
 						btnDesSave.Enabled = true;
@@ -181,7 +183,7 @@ namespace ScriTra
 					System.IO.File.Copy(PresentSrcFile, PresentTraFile, true);
 				}
 				
-				GBLoad(this.rtbDesFile.TextAera, PresentTraFile, encIn);
+				GBLoad(this.rtbDesFile.TextAera, PresentTraFile, encTra);
 				
 			}
 			catch{
@@ -239,7 +241,7 @@ namespace ScriTra
 				string tmpFileName = FileName;
 				if(tmpFileName == "")	//若无预设路径，则指定文件名
 				{
-					this.dlgFileSave.FileName = this.PresentSrcFile.Substring(0,PresentSrcFile.LastIndexOf(".")) + "_tra.txt";
+					this.dlgFileSave.FileName = System.IO.Path.ChangeExtension(this.PresentSrcFile, null) + "_tra.txt";
 					if (this.dlgFileSave.ShowDialog() == DialogResult.OK && this.dlgFileSave.FileName != "")
 					{
 						tmpFileName = this.dlgFileSave.FileName;
@@ -944,7 +946,7 @@ namespace ScriTra
 				// The filtered file is rebuilt with the new encoding before encIn changes, so on
 				// failure the old encoding stays in use.
 				this.PresentFilterFile = ApplyFilter(this.PresentSrcFile, NewEnc,this.PresentFilterFile, NewEnc);
-				if (this.PresentFilterFile == "") {return;}
+				if (this.PresentFilterFile == "" && srcHide) {return;}	//隐藏脚本时需要行筛选文件
 				this.encIn = NewEnc;
 
 				//重新加载源文件

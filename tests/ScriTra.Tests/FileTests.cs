@@ -115,9 +115,22 @@ namespace ScriTra.Tests
         }
 
         [Fact]
+        public void TheTranslationBesideTheScriptIsReadInTheOutputCodePage()
+        {
+            Get<ToolStripMenuItem>("readjis").PerformClick();
+            Get<ToolStripMenuItem>("writegb18030").PerformClick();
+            string script = Script("jp.txt", Encoding.GetEncoding("shift_jis"), "msg \"こんにちは\"");
+            Script("jp_tra.txt", Encoding.GetEncoding("gb18030"), "msg \"你好\"");
+            using (new Boxes(DialogResult.Yes))
+                Open(script);
+            Assert.Equal("msg \"你好\"\n", Des.Text);
+        }
+
+        [Fact]
         public void ReadCodePageChangedAfterOpeningReloadsTheSource()
         {
             Open(Script("tw.txt", Encoding.GetEncoding("big5"), "msg \"歡迎光臨\""));
+            Get<TextBox>("txtCommentLine").Text = "";   // no line filter at all
             Assert.NotEqual("msg \"歡迎光臨\"\n", Src.Text);
             Get<ToolStripMenuItem>("readbig5").PerformClick();
             Assert.Equal("msg \"歡迎光臨\"\n", Src.Text);
