@@ -109,6 +109,7 @@ namespace ScriTra.Tests
             Assert.True(Get<Button>("btnDesSave").Enabled);
         }
 
+        [Fact]
         public void SavingWhileHiddenMergesTheScriptBackIn()
         {
             OpenScene();
