@@ -1558,30 +1558,33 @@ namespace ScriTra
 		{
 			// Each pair of boxes is synced only when the texts differ. The two TextChanged
 			// handlers therefore stop after one round instead of calling each other forever.
+			// The menu box is set through its hosted TextBox: Mono's ToolStripTextBox.Text
+			// raises TextChanged once before the text changes, which would copy the old text
+			// back here and put the caret at the start.
 			if (this.txtLineFilter.Text != this.txtmenuLineFilter.Text)
 			{
-				this.txtmenuLineFilter.Text = this.txtLineFilter.Text;
+				this.txtmenuLineFilter.TextBox.Text = this.txtLineFilter.Text;
 			}
 		}
 		void txtPuncFilter_TextChanged(object sender, EventArgs e)
 		{
 			if (this.txtPuncFilter.Text != this.txtmenuPuncFilter.Text)
 			{
-				this.txtmenuPuncFilter.Text = this.txtPuncFilter.Text;
+				this.txtmenuPuncFilter.TextBox.Text = this.txtPuncFilter.Text;
 			}
 		}
 		void txtNameFilter_TextChanged(object sender, EventArgs e)
 		{
 			if (this.txtNameFilter.Text != this.txtmenuNameFilter.Text)
 			{
-				this.txtmenuNameFilter.Text = this.txtNameFilter.Text;
+				this.txtmenuNameFilter.TextBox.Text = this.txtNameFilter.Text;
 			}
 		}
 		void txtCommentLine_TextChanged(object sender, EventArgs e)
 		{
 			if (this.txtCommentLine.Text != this.txtmenuCommentLine.Text)
 			{
-				this.txtmenuCommentLine.Text = this.txtCommentLine.Text;
+				this.txtmenuCommentLine.TextBox.Text = this.txtCommentLine.Text;
 			}
 		}
 		#endregion

@@ -164,7 +164,9 @@ namespace ScriTra.Tests
             foreach (string label in new[] { "labelName", "labelPunc", "labelLine" })
                 Ui.Call(Get<Label>(label), typeof(Control), "OnClick", System.EventArgs.Empty);
             Get<ToolStripMenuItem>("menuInnerFilter").PerformClick();
-            Get<TextBox>("txtNameFilter").Text = "太郎";
+            // typed into the panel's box one character at a time
+            foreach (char c in "太郎")
+                Get<TextBox>("txtNameFilter").SelectedText = c.ToString();
             Assert.Equal("太郎", Get<ToolStripTextBox>("txtmenuNameFilter").Text);
             Assert.True(Get<ToolStripMenuItem>("menuNameFilter").Checked);
             Assert.Equal(Color.Red, Get<Label>("labelName").ForeColor);
