@@ -1831,10 +1831,10 @@ namespace ScriTra
 						this.txtmenuNameFilter.Text = tmpText;
 					}
 					else{
-						// Presence is tested by substring, not by whole item. Example: with "A,B",
-						// toggling "B" finds it at 2 and removes ",B", while toggling "A" finds it
-						// at 0 and removes "A,".
-						int pos = this.txtmenuNameFilter.Text.IndexOf(tmpText);
+						// Presence is tested by whole item. Example: with "A,B", toggling "B" finds
+						// it at 2 and removes ",B", while toggling "A" finds it at 0 and removes
+						// "A,".
+						int pos = ("," + this.txtmenuNameFilter.Text + ",").IndexOf("," + tmpText + ",");
 						switch(pos)
 						{
 							case -1:
@@ -1843,11 +1843,11 @@ namespace ScriTra
 							case 0:
 								if (this.txtmenuNameFilter.Text.IndexOf(',') != -1)
 								{tmpText += ",";}
-								this.txtmenuNameFilter.Text = this.txtmenuNameFilter.Text.Replace(tmpText,"");
+								this.txtmenuNameFilter.Text = this.txtmenuNameFilter.Text.Remove(0, tmpText.Length);
 								break;
 							default:
 								tmpText = "," + tmpText;
-								this.txtmenuNameFilter.Text = this.txtmenuNameFilter.Text.Replace(tmpText,"");
+								this.txtmenuNameFilter.Text = this.txtmenuNameFilter.Text.Remove(pos - 1, tmpText.Length);
 								break;
 						}
 					}
@@ -1868,7 +1868,7 @@ namespace ScriTra
 						this.txtmenuLineFilter.Text = tmpText;
 					}
 					else{
-						int pos = this.txtmenuLineFilter.Text.IndexOf(tmpText);
+						int pos = ("," + this.txtmenuLineFilter.Text + ",").IndexOf("," + tmpText + ",");
 						switch(pos)
 						{
 							case -1:
@@ -1877,11 +1877,11 @@ namespace ScriTra
 							case 0:
 								if (this.txtmenuLineFilter.Text.IndexOf(',') != -1)
 								{tmpText += ",";}
-								this.txtmenuLineFilter.Text = this.txtmenuLineFilter.Text.Replace(tmpText,"");
+								this.txtmenuLineFilter.Text = this.txtmenuLineFilter.Text.Remove(0, tmpText.Length);
 								break;
 							default:
 								tmpText = "," + tmpText;
-								this.txtmenuLineFilter.Text = this.txtmenuLineFilter.Text.Replace(tmpText,"");
+								this.txtmenuLineFilter.Text = this.txtmenuLineFilter.Text.Remove(pos - 1, tmpText.Length);
 								break;
 						}
 					}
@@ -1903,7 +1903,7 @@ namespace ScriTra
 						this.txtmenuCommentLine.Text = tmpText;
 					}
 					else{
-						int pos = this.txtmenuCommentLine.Text.IndexOf(tmpText);
+						int pos = ("," + this.txtmenuCommentLine.Text + ",").IndexOf("," + tmpText + ",");
 						switch(pos)
 						{
 							case -1:
@@ -1912,11 +1912,11 @@ namespace ScriTra
 							case 0:
 								if (this.txtmenuCommentLine.Text.IndexOf(',') != -1)
 								{tmpText += ",";}
-								this.txtmenuCommentLine.Text = this.txtmenuCommentLine.Text.Replace(tmpText,"");
+								this.txtmenuCommentLine.Text = this.txtmenuCommentLine.Text.Remove(0, tmpText.Length);
 								break;
 							default:
 								tmpText = "," + tmpText;
-								this.txtmenuCommentLine.Text = this.txtmenuCommentLine.Text.Replace(tmpText,"");
+								this.txtmenuCommentLine.Text = this.txtmenuCommentLine.Text.Remove(pos - 1, tmpText.Length);
 								break;
 						}
 					}
