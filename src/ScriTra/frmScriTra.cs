@@ -104,7 +104,7 @@ namespace ScriTra
 			ExtractWord,
 			ExtractLine
 		}
-		private EditMode QQMode = EditMode.ExtractWord;	//设置编辑状态
+		private EditMode editMode = EditMode.ExtractWord;	//设置编辑状态
 		#endregion
 
 		public frmScriTra()
@@ -383,7 +383,7 @@ namespace ScriTra
 						}
 					}
 					LoadFiles(txtSrcFileName.Text);
-					this.ResetQQ();
+					this.ResetExtractors();
 					
 				}
 				else{	
@@ -413,7 +413,7 @@ namespace ScriTra
 						srcHide = false;
 						this.btnDesHide.Text = "消去脚本";
 						desHide = false;
-						this.ResetQQ();
+						this.ResetExtractors();
 					}
 				}
 			}
@@ -618,7 +618,7 @@ namespace ScriTra
 					this.desHide = false;
 					
 					//开启提取器的工作
-					this.ResetQQ();
+					this.ResetExtractors();
 				}
 			}
 			catch{
@@ -1005,7 +1005,7 @@ namespace ScriTra
 		/// Rebuilds both extractors from the enabled filters and flags the map for rebuild. Called
 		/// after every file load.
 		/// </summary>
-		private void ResetQQ()
+		private void ResetExtractors()
 		{
 			//1必须首先准备所有提取器的参数
 			string tmpComment = "";
@@ -1050,7 +1050,7 @@ namespace ScriTra
 			btnDesHide.Enabled = true;
 			
 			//1根据当前模式恢复提取器的状态
-			if (this.QQMode != EditMode.DirectEdit){
+			if (this.editMode != EditMode.DirectEdit){
 				menuControl.Enabled = true;
 				btnExtract.Enabled = this.menuExtract.Enabled;
 				btnNextS.Enabled = this.menuNext.Enabled;
@@ -1067,7 +1067,7 @@ namespace ScriTra
 			else{
 				this.menuControl.Enabled = false;
 			}
-			if (this.QQMode == EditMode.ExtractLine)
+			if (this.editMode == EditMode.ExtractLine)
 			{
 				this.Src.LineMode = true;
 				this.Des.LineMode = true;
@@ -1094,7 +1094,7 @@ namespace ScriTra
 			HotKeys.RegisterHotKey(this.Handle, 253875, HotKeys.KeyModifiers.Ctrl, Keys.L);	//Des Load
 			HotKeys.RegisterHotKey(this.Handle, 253876, HotKeys.KeyModifiers.Ctrl, Keys.O);	//Open
 			//注册提取模式相关热键
-			if (this.QQMode != EditMode.DirectEdit){
+			if (this.editMode != EditMode.DirectEdit){
 				HotKeys.RegisterHotKey(this.Handle, 253880, HotKeys.KeyModifiers.Ctrl, Keys.T);	//Extract
 				HotKeys.RegisterHotKey(this.Handle, 253877, HotKeys.KeyModifiers.Ctrl, Keys.Enter);	//Send
 				HotKeys.RegisterHotKey(this.Handle, 253878, HotKeys.KeyModifiers.None, Keys.Next);		//PgDn
@@ -1334,7 +1334,7 @@ namespace ScriTra
 			this.extractLine.Checked = false;
 			this.sbMode.Text = "编辑模式: 直接编辑";
 
-			if (this.QQMode != EditMode.DirectEdit)
+			if (this.editMode != EditMode.DirectEdit)
 			{
 				this.splitBottom.Panel2.Hide();
 				this.btnInputSend.Enabled = false;
@@ -1357,7 +1357,7 @@ namespace ScriTra
 				HotKeys.UnregisterHotKey(this.Handle, 253880);	//提取快捷键
 				this.rtbDesFile.TextAera.ReadOnly = false;
 			}
-			this.QQMode = frmScriTra.EditMode.DirectEdit;
+			this.editMode = EditMode.DirectEdit;
 			if (this.Src != null && this.Des != null)
 			{
 				this.Src.LineMode = false;
@@ -1371,7 +1371,7 @@ namespace ScriTra
 			this.extractLine.Checked = false;
 			this.sbMode.Text = "编辑模式: 逐词替换";
 
-			if (this.QQMode == EditMode.DirectEdit)
+			if (this.editMode == EditMode.DirectEdit)
 			{
 				if(this.Src != null && this.Des != null)
 				{
@@ -1407,7 +1407,7 @@ namespace ScriTra
 				//锁定上下文显示文本框
 				this.rtbDesFile.TextAera.ReadOnly = true;
 			}
-			this.QQMode = frmScriTra.EditMode.ExtractWord;
+			this.editMode = EditMode.ExtractWord;
 			if (this.Src != null && this.Des != null)
 			{
 				this.Src.LineMode = false;
@@ -1421,7 +1421,7 @@ namespace ScriTra
 			this.extractLine.Checked = true;
 			this.sbMode.Text = "编辑模式: 逐行替换";
 
-			if (this.QQMode == EditMode.DirectEdit)
+			if (this.editMode == EditMode.DirectEdit)
 			{
 				if(this.Src != null && this.Des != null)
 				{
@@ -1456,7 +1456,7 @@ namespace ScriTra
 				this.rtbDesFile.TextAera.ReadOnly = true;
 
 			}
-			this.QQMode = frmScriTra.EditMode.ExtractLine;
+			this.editMode = EditMode.ExtractLine;
 			if (this.Src != null && this.Des != null)
 			{
 				this.Src.LineMode = true;
