@@ -587,7 +587,7 @@ namespace ScriTra
             return true;
         }
 
-        private bool GetNexLine()
+        private bool GetNextLine()
         {
             int OriginalLine, OriginalBookmark = bkIndex;
 
@@ -824,7 +824,7 @@ namespace ScriTra
         {
             if (LineMode)
             {
-                if (GetNexLine())
+                if (GetNextLine())
                 {
                     if (ViewAsLineMode)
                         ShowLine(CurrentLines[LM_CurrentLineIndex]);
