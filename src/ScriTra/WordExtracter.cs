@@ -192,7 +192,6 @@ namespace ScriTra
         {
             int Index = StartLine;
             int LineNum = TextSource.Lines.Length;
-            int tempint = 0;
             string Line = "";
             while (Index < LineNum)
             {
@@ -205,9 +204,8 @@ namespace ScriTra
                         Boolean HasComment = false;
                         foreach (string filter in CommentFilterArray)
                         {
-                            tempint = Line.IndexOf(filter);
                             // A comment marker only counts at position 0 of the trimmed line.
-                            if (tempint == 0)
+                            if (Line.IndexOf(filter) == 0)
                             {
                                 HasComment = true;
                                 break;

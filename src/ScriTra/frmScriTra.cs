@@ -1138,8 +1138,7 @@ namespace ScriTra
 			// item does.
 			if (m.Msg == 0x0312 )
 			{
-				IntPtr hKeyValue = m.WParam;
-				switch (hKeyValue.ToInt32())
+				switch (m.WParam.ToInt32())
 				{
 					case 253874:
 						if (this.menuSave.Enabled)
@@ -1225,14 +1224,14 @@ namespace ScriTra
 			fileLR.Checked = true;
 			fileUD.Checked = false;
 			splitFiles.Orientation = Orientation.Vertical;	//左右
-			splitFiles.SplitterDistance = (int)Convert.ToInt16(splitFiles.ClientRectangle.Width / 2);
+			splitFiles.SplitterDistance = Convert.ToInt16(splitFiles.ClientRectangle.Width / 2);
 		}
 		void fileUD_Click(object sender, EventArgs e)
 		{
 			fileLR.Checked = false;
 			fileUD.Checked = true;
 			splitFiles.Orientation = Orientation.Horizontal;	//上下
-			splitFiles.SplitterDistance = (int)Convert.ToInt16(splitFiles.ClientRectangle.Height / 2);
+			splitFiles.SplitterDistance = Convert.ToInt16(splitFiles.ClientRectangle.Height / 2);
 		}
 		void transLR_Click(object sender, EventArgs e)
 		{

@@ -322,7 +322,7 @@ namespace testApp
                     // The low word carries SB_THUMBPOSITION and the high word the position to
                     // go to: ScrollPos 10 gives 4 + 0x10000 * 10 = 0x000A0004.
                     IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * ScrollPos);
-                    SendMessage(Child.TextAera.Handle, WM_VSCROLL, wParam, (IntPtr)(0));
+                    SendMessage(Child.TextAera.Handle, WM_VSCROLL, wParam, IntPtr.Zero);
                 }                           //发送同步消息
                 else
                     Child.ScrollLock = false; //已锁定则解除姊妹控件的锁定
@@ -347,7 +347,7 @@ namespace testApp
                     // Packed the same way as the vertical message: ScrollPos 3 gives 4 + 0x10000 *
                     // 3 = 0x00030004.
                     IntPtr wParam = (IntPtr)(SB_THUMBPOSITION + 0x10000 * ScrollPos);
-                    SendMessage(Child.TextAera.Handle, WM_HSCROLL, wParam, (IntPtr)(0));
+                    SendMessage(Child.TextAera.Handle, WM_HSCROLL, wParam, IntPtr.Zero);
                 }                           //发送同步消息
                 else
                     Child.ScrollLock = false; //已锁定则解除姊妹控件的锁定
