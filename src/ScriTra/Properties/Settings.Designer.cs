@@ -1,6 +1,6 @@
 namespace ScriTra.Properties {
     /// <summary>
-    ///  応用程序设置类
+    ///  应用程序设置类
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
